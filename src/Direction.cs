@@ -1,0 +1,1 @@
+public enum Direction { X, Y, Z }

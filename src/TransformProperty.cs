@@ -1,0 +1,1 @@
+public enum TransformProperty { Position, Rotation, Scale }
