@@ -106,8 +106,6 @@ public class iTween : MonoBehaviour {
 
 	Vector3 Current()
 	{
-		SpriteRenderer sprite = GetComponent<SpriteRenderer>();
-		TextMesh text = GetComponent<TextMesh>();
 		switch (kind)
 		{
 		case "move":
@@ -117,6 +115,8 @@ public class iTween : MonoBehaviour {
 		case "punchscale":
 			return transform.localScale;
 		case "fade":
+			SpriteRenderer sprite = GetComponent<SpriteRenderer>();
+			TextMesh text = GetComponent<TextMesh>();
 			return new Vector3(sprite ? sprite.color.a : text ? text.color.a : 1f, 0f, 0f);
 		default:
 			return transform.eulerAngles;
