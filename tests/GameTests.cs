@@ -138,6 +138,7 @@ public class GameTests
 		InGame();
 		Assert.Equal("3", TargetsLevel.Instnce.dayno.text);
 		Assert.Equal("380", TargetsLevel.Instnce.target.text);
+		Assert.Equal("0/380", MainGame.mee.inGameScore_txt.text);
 	}
 
 	[Fact]

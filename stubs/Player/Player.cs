@@ -106,7 +106,8 @@ public static class Player {
 	}
 
 	/// <summary>
-	/// MainGame comes before the popups, whose Start uses MainGame.mee.
+	/// TargetsLevel starts before MainGame, whose Start shows the target that TargetsLevel sets;
+	/// MainGame comes before the other popups, whose Start uses MainGame.mee.
 	/// </summary>
 	static void GameScene(GameObject others)
 	{
@@ -117,6 +118,7 @@ public static class Player {
 		pastry.TargetPastrys = Row(pastry, "TargetPastrys", 5);
 		pastry.TargetCreams = Row(pastry, "TargetCreams", 4);
 		pastry.TargetCovers = Row(pastry, "TargetCovers", 4);
+		Add<TargetsLevel>("TargetsLevel");
 		MainGame game = Add<MainGame>("MainGame");
 		game.pastry = pastry;
 		game.other_game_icons = others;
@@ -127,7 +129,6 @@ public static class Player {
 		HelpAnim help = Add<HelpAnim>("HelpAnim");
 		Add<Daygenration>("Daygenration");
 		Add<DayController>("DayController");
-		Add<TargetsLevel>("TargetsLevel");
 		Add<Pause>("Pause");
 		Add<LevelComplete>("LevelComplete");
 		Add<LevelFail>("LevelFail");
