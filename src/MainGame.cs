@@ -122,8 +122,8 @@ public class MainGame : MonoBehaviour {
 	
 	void Update () {
 		
-		// machineAnim is never cleared, so after the first pour the counter keeps running and
-		// resets the last machine's sprites about every 200 frames.
+		// Each pour sets machineAnim and zeroes the counter; the last machine's sprites go back to
+		// idle once the counter has run, and machineAnim is cleared.
 		if(machineAnim)
 		{
 			// Update counts frames, not seconds, so the machine stays in its pouring sprites for
@@ -131,6 +131,7 @@ public class MainGame : MonoBehaviour {
 			if(count>200)
 			{
 				count = 0;
+				machineAnim = false;
 				if(machineNumber == 1)
 				{
 					machine1.sprite = machineCreamUP_red;
@@ -257,6 +258,7 @@ public class MainGame : MonoBehaviour {
 	/// </summary>
 	void resetMachine(int macNo)
 	{
+		count = 0;
 		machineAnim = true;
 	}
 	
@@ -956,9 +958,9 @@ public class MainGame : MonoBehaviour {
 				{
 					_coinEffect = (GameObject)Instantiate(_MoneyEffect);
 					_coinEffect.SetActive(true);
-					// Any cover value from 0 to 3 counts as right, so with those values every
-					// covered delivery pays out.
-					if(CustomerControls.mee.cc.cover == 0 || CustomerControls.mee.cc.cover == 1 || CustomerControls.mee.cc.cover == 2 || CustomerControls.mee.cc.cover == 3)
+					// Only the ordered cover counts as right: cover numbers start at 1, the order's
+					// cover at 0.
+					if(_rayHit.collider.name == "PastryCover_" + (CustomerControls.mee.cc.cover + 1))
 					{
 						MonoBehaviour.print("RIGHT");
 						// Random.Range with int arguments excludes the upper bound, so each right

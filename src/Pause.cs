@@ -39,6 +39,7 @@ public class Pause : MonoBehaviour {
 	/// The popup is activated before the animation so that its tweens and Invoke calls run.
 	/// </summary>
 	public void ShowPage () {
+		CancelInvoke("TimeScllOn");
 		gameObject.SetActive(true);
 		MainGame.mee.other_game_icons.SetActive(true);
 		PausePageAnimation();
@@ -101,8 +102,8 @@ public class Pause : MonoBehaviour {
 			iTween.FadeTo(_pauseHomeBtn.gameObject,iTween.Hash("alpha",0f,"time",0.4,"delay",0.4f,"easetype","easeOutElastic"));
 
 			_popup_Sound.Play();
-			// HidePage runs 0.3 s later, before the 0.4 s exit tweens have finished.
-			Invoke("TimeScllOn", 0.3f);
+			// HidePage runs 0.8 s later, once the last exit tween (0.4 s delay, 0.4 s long) has ended.
+			Invoke("TimeScllOn", 0.8f);
 	}
 	void TimeScllOn()
 	{
@@ -135,7 +136,8 @@ public class Pause : MonoBehaviour {
 			{
 				_Btn_Sound.Play();
 				// timeScale must go back to 1 before the exit tweens and the delayed hide, or they
-				// would never advance.
+				// would never advance; a freeze still pending from the opening is dropped.
+				CancelInvoke("TimeSclling");
 				Time.timeScale=1;
 				PausePageBack();
 			}

@@ -66,7 +66,7 @@ public class GameTests
 		Build(order.cup + 1, order.cream + 1, order.flower + 1);
 		Tap(customer + "/Target/TargetBox1");
 		Engine.Wait(0.2f);
-		Tap("PastryCover_1");
+		Tap("PastryCover_" + (order.cover + 1));
 	}
 
 	[Fact]
@@ -144,9 +144,14 @@ public class GameTests
 	[Fact]
 	public void RightPastryCoveredPaysAndShowsTheScore()
 	{
-		CakeOrder order = new CakeOrder(1, 2, 3, 0);
+		CakeOrder order = new CakeOrder(1, 2, 3, 1);
 		StartDay(order, order, order);
-		Serve("Char_1", order);
+		Build(2, 3, 4);
+		Tap("Char_1/Target/TargetBox1");
+		Engine.Wait(0.2f);
+		Tap("PastryCover_1");
+		Assert.Equal(0, Daygenration._CASHGAINED);
+		Tap("PastryCover_2");
 		Assert.InRange(Daygenration._CASHGAINED, 95, 119);
 		Assert.Equal(Daygenration._CASHGAINED + "/190", MainGame.mee.inGameScore_txt.text);
 		Assert.True(Shown("Char_1/Target/tempcoverRight"));
@@ -193,8 +198,12 @@ public class GameTests
 		Assert.Equal(0f, Time.timeScale);
 		Tap("PauseCloseBtn");
 		Assert.Equal(1f, Time.timeScale);
-		Engine.Wait(0.4f);
+		Engine.Wait(0.8f);
 		Assert.False(Shown("Pause"));
+		Tap("PauseBtn");
+		Tap("PauseCloseBtn");
+		Engine.Wait(1.3f);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
