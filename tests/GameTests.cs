@@ -146,10 +146,7 @@ public class GameTests
 	{
 		CakeOrder order = new CakeOrder(1, 2, 3, 1);
 		StartDay(order, order, order);
-		Build(2, 3, 4);
-		Tap("Char_1/Target/TargetBox1");
-		Engine.Wait(0.2f);
-		Tap("PastryCover_1");
+		Serve("Char_1", new CakeOrder(1, 2, 3, 0));
 		Assert.Equal(0, Daygenration._CASHGAINED);
 		Tap("PastryCover_2");
 		Assert.InRange(Daygenration._CASHGAINED, 95, 119);
