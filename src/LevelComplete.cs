@@ -48,9 +48,7 @@ public class LevelComplete : MonoBehaviour
 		// call. The star effect appears at 0.5 s and the ad at 0.75 s.
 		Invoke ("efffun", 0.5f);		
 		LCPageAnimation ();
-		AudioSource[] All = FindObjectsOfType<AudioSource> ();
-		Allaudio = new AudioSource[All.Length];
-		Allaudio = All;
+		Allaudio = FindObjectsOfType<AudioSource> ();
 		Invoke ("ShowAd", 0.75f);
 	}
 	
@@ -85,8 +83,8 @@ public class LevelComplete : MonoBehaviour
 		// example, a saved 500 plus 120 gained gives 620.
 		PlayerPrefs.SetInt ("Totalscore", PlayerPrefs.GetInt ("Totalscore") + Daygenration._CASHGAINED);
 		Daygenration._TOTALSCORE = PlayerPrefs.GetInt ("Totalscore");
-		CoinScore.text = string.Empty + Daygenration._CASHGAINED.ToString ();
-		TotalScore.text = string.Empty + Daygenration._TOTALSCORE.ToString ();
+		CoinScore.text = Daygenration._CASHGAINED.ToString ();
+		TotalScore.text = Daygenration._TOTALSCORE.ToString ();
 		_popup_Sound.Play ();
 	}
 	

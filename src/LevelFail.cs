@@ -39,11 +39,9 @@ public class LevelFail : MonoBehaviour {
 		PlayerPrefs.SetInt ("Totalscore" , PlayerPrefs.GetInt ("Totalscore") + Daygenration._CASHGAINED);
 		// Reads the total back from PlayerPrefs so the static copy matches what was just saved.
 		Daygenration._TOTALSCORE =	PlayerPrefs.GetInt ("Totalscore");
-		TotalScore.text = string.Empty+Daygenration._TOTALSCORE.ToString ();
+		TotalScore.text = Daygenration._TOTALSCORE.ToString ();
 
-		AudioSource[] ads = GameObject.FindObjectsOfType<AudioSource>();
-		Allaudio = new AudioSource[ads.Length];
-		Allaudio = ads;
+		Allaudio = GameObject.FindObjectsOfType<AudioSource>();
 
 	}
 

@@ -103,11 +103,8 @@ public class MainGame : MonoBehaviour {
 	Daygenration.targetSerial = 0;
 		Daygenration._CASHGAINED = 0;
 		Daygenration.CustmerNum = 0;
-		// The new array is replaced at once by the array FindObjectsOfType returns; it only covers
-		// AudioSources active at Start.
-		AudioSource[] objs = GameObject.FindObjectsOfType<AudioSource>();
-		Allaudio = new AudioSource[objs.Length];
-		Allaudio = objs;
+		// Only the AudioSources active at Start are found.
+		Allaudio = GameObject.FindObjectsOfType<AudioSource>();
 		_playArea_Sound.Play();
 
 		RestartGame();
@@ -117,7 +114,7 @@ public class MainGame : MonoBehaviour {
 	
 	void maskit(float val)
 	{
-		maskimg.GetComponent<UnityEngine.UI.Image>().fillAmount = val;
+		maskimg.fillAmount = val;
 	}
 	
 	void Update () {
@@ -893,7 +890,7 @@ public class MainGame : MonoBehaviour {
 						}
 						else
 						{
-							MonoBehaviour.print("NOT FOUND CUSTOMER");
+							print("NOT FOUND CUSTOMER");
 						}
 					}
 					
@@ -929,7 +926,7 @@ public class MainGame : MonoBehaviour {
 							HelpAnim.mee.hand_4.SetActive(false);
 							HelpAnim.mee.help_txt_4.SetActive(false);
 						}
-						MonoBehaviour.print("MIss Match...............");
+						print("MIss Match...............");
 						
 						cst.MyTargeObject.GetComponent<TargetPastry>().ShowWrongCover();
 						_didCorrect = false;
@@ -962,7 +959,7 @@ public class MainGame : MonoBehaviour {
 					// cover at 0.
 					if(_rayHit.collider.name == "PastryCover_" + (CustomerControls.mee.cc.cover + 1))
 					{
-						MonoBehaviour.print("RIGHT");
+						print("RIGHT");
 						// Random.Range with int arguments excludes the upper bound, so each right
 						// delivery adds 95 to 119 cash.
 						Daygenration._CASHGAINED = Daygenration._CASHGAINED + Random.Range(95,120);
@@ -979,7 +976,7 @@ public class MainGame : MonoBehaviour {
 					}
 					else
 					{
-						MonoBehaviour.print("WRONG");
+						print("WRONG");
 						if(HelpAnim.mee.hand_5 || HelpAnim.mee.help_txt_5)
 						{
 							HelpAnim.mee.hand_5.SetActive(false);
