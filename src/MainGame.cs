@@ -323,12 +323,12 @@ public class MainGame : MonoBehaviour {
 	
 	bool checkLock(int _num)
 	{
-		string inn = PlayerPrefs.GetString("DCC_locks");
-		// The locks string is indexed by _num - 1, so _num starts at 1. A character '0' means
-		// locked; an empty or too short string throws IndexOutOfRange.
-		string _index = inn[(_num - 1)].ToString();
+		string locks = PlayerPrefs.GetString("DCC_locks");
+		// The locks string is indexed by _num - 1, so _num starts at 1. A character '0', as
+		// unlockAll writes, means unlocked; an empty or too short string throws IndexOutOfRange.
+		string _lock = locks[(_num - 1)].ToString();
 		
-		if(_index == "0")
+		if(_lock == "0")
 		{
 			return true;
 		}

@@ -18,13 +18,13 @@ public class TargetPastry : MonoBehaviour {
 	/// Each index picks a child of the matching PastryController.mee container and must be within
 	/// its child count.
 	/// </summary>
-	public void CreateMyTarget(int vl1, int vl2, int vl3, int vl4){
+	public void CreateMyTarget(int cup, int cream, int flower, int cover){
 		
-		_Cup.GetComponent<SpriteRenderer> ().sprite = PastryController.mee.TargetPastrys.GetChild (vl1).gameObject.GetComponent<SpriteRenderer> ().sprite;
-		_Cream.GetComponent<SpriteRenderer> ().sprite = PastryController.mee.TargetCreams.GetChild (vl2).gameObject.GetComponent<SpriteRenderer> ().sprite;
-		_flower.GetComponent<SpriteRenderer> ().sprite = PastryController.mee.flowers.GetChild (vl3).gameObject.GetComponent<SpriteRenderer> ().sprite;
+		_Cup.GetComponent<SpriteRenderer> ().sprite = PastryController.mee.TargetPastrys.GetChild (cup).gameObject.GetComponent<SpriteRenderer> ().sprite;
+		_Cream.GetComponent<SpriteRenderer> ().sprite = PastryController.mee.TargetCreams.GetChild (cream).gameObject.GetComponent<SpriteRenderer> ().sprite;
+		_flower.GetComponent<SpriteRenderer> ().sprite = PastryController.mee.flowers.GetChild (flower).gameObject.GetComponent<SpriteRenderer> ().sprite;
 		// The cover sprite is kept but not shown until ShowCover runs.
-		tempcover = PastryController.mee.TargetCovers.GetChild (vl4).gameObject.GetComponent<SpriteRenderer> ().sprite;
+		tempcover = PastryController.mee.TargetCovers.GetChild (cover).gameObject.GetComponent<SpriteRenderer> ().sprite;
 		_cover.GetComponent<SpriteRenderer> ().sprite = null;
 		
 		tempcoverWrong.SetActive (false);
