@@ -41,7 +41,7 @@ public class Daygenration : MonoBehaviour {
 	public void NextCustomer()
 	{
 		CustmerNum++;
-		CustomerControls customer = CustomerArr[(CustmerNum - 1) % 4];
+		CustomerControls customer = CustomerArr[(CustmerNum - 1) % CustomerArr.Length];
 		customer.custno = CustmerNum;
 		customer.cc = DayController.obj.orders[targetSerial];
 		targetSerial++;

@@ -41,10 +41,9 @@ public class TargetsLevel : MonoBehaviour {
  		
  		gameObject.SetActive(true);
  		
- 		//-- No : 3
  		Daygenration._CURRENTDAY = DayController.obj.GetSavedDay();
 		
-		//This is the new create day function no : 3
+		//This is the new create day function
 		DayController.obj.CreateDay(Daygenration._CURRENTDAY, null, -1);
 		
 		// Read only after CreateDay, since both values come from the day just created.
